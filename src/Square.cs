@@ -1,0 +1,6 @@
+public class Square
+{
+  public int col;
+  public int row;
+  public Item item;
+}

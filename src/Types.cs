@@ -1,0 +1,3 @@
+public enum ItemType { Color }
+
+public enum BoostType { Random_color, Bomb }
