@@ -1,4 +1,4 @@
-// Plays the Unity player: the scene, a command a line, Update and the board.
+// Plays the Unity player: the scene, a command a line, Update, the board.
 using System;
 using System.Linq;
 using UnityEngine;

@@ -41,7 +41,7 @@ public class LevelManager : MonoBehaviour
     return squaresArray.Where(around => around != square && Math.Abs(around.col - square.col) < 2 && Math.Abs(around.row - square.row) < 2).Select(around => around.item).ToList();
   }
 
-  // Destroys each line of three or more of one colour.
+  // Destroys lines of three or more of one colour.
   public IEnumerator FindMatchDelay()
   {
     yield return null;
