@@ -20,9 +20,9 @@ public class BoostAnimation : MonoBehaviour
 		{
             // Entries may be null, so each one is checked before it is recoloured.
             List<Item> items = LevelManager.THIS.GetItemsAround(square);
-            foreach (Item go in items)
-                if (go != null && go.currentType == ItemType.Color)
-                    go.GenColor(-1, true);
+            foreach (Item item in items)
+                if (item != null && item.currentType == ItemType.Color)
+                    item.GenColor(-1, true);
         }
 
         if (boostType == BoostType.Bomb)
