@@ -9,11 +9,11 @@ public class Item : MonoBehaviour
   // Never exceptColor, nor with newColor the colour it has.
   public void GenColor(int exceptColor, bool newColor)
   {
-    int col;
+    int next;
     do
-      col = Random.Range(0, LevelManager.THIS.scoresColors.Length);
-    while (col == exceptColor || (newColor && col == color));
-    color = col;
+      next = Random.Range(0, LevelManager.THIS.scoresColors.Length);
+    while (next == exceptColor || (newColor && next == color));
+    color = next;
   }
 
   public void DestroyItem(bool showScore, string anim, bool explEffect)
